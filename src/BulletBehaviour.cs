@@ -32,13 +32,13 @@ public class BulletBehaviour : MonoBehaviour, Bullet//调用Bullet接口
 
     public void TriggerCheck(GameObject g)
     {
-        if (g.gameObject.name == "Player")
+        if (g.name == "Player")
         {
             Debug.Log("Bullet Hit Player");
             return;
         }
 
-        if (g.gameObject.tag=="Enemy")
+        if (g.tag=="Enemy")
         {
             DestroyBullet();
         }

@@ -82,7 +82,6 @@ public class GameObject : Object
     public Transform transform = new();
     public List<Component> components = new();
     public GameObject(string name) { this.name = name; }
-    public GameObject gameObject => this;
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
