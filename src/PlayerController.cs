@@ -37,7 +37,7 @@ public class PlayerController : MonoBehaviour
         transform.Translate(MoveDirection * pRotateSpeed * Time.deltaTime);
 
         var targetDir = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
-        float angle = 360 - Mathf.Atan2(targetDir.x, targetDir.y) / Mathf.PI * 180;
+        float angle = 360 - Mathf.Atan2(targetDir.x, targetDir.y) * Mathf.Rad2Deg;
         transform.eulerAngles = new Vector3(0, 0, angle);
     }
 

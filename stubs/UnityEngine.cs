@@ -32,7 +32,7 @@ public record struct Bounds(Vector3 center, Vector3 size)
 
 public static class Mathf
 {
-    public const float PI = MathF.PI;
+    public const float Rad2Deg = 180 / MathF.PI;
     public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 }
 
@@ -106,7 +106,7 @@ public class Transform
     public Quaternion rotation;
     public Vector3 localPosition { get => position; set => position = value; }
     public Vector3 eulerAngles { get => new(0, 0, rotation.angle); set => rotation.angle = value.z; }
-    public Vector3 up => new(-MathF.Sin(rotation.angle * Mathf.PI / 180), MathF.Cos(rotation.angle * Mathf.PI / 180), 0);
+    public Vector3 up => new(-MathF.Sin(rotation.angle / Mathf.Rad2Deg), MathF.Cos(rotation.angle / Mathf.Rad2Deg), 0);
     public Vector3 forward => new(0, 0, 1);
     public void Rotate(Vector3 axis, float angle) => rotation.angle += angle;
     public void Translate(Vector3 v) => position += v;
