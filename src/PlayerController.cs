@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerController : MonoBehaviour
 {
     public float ReloadDelay = 0.5f;
-    private float pRotateSpeed = 0.5f;
+    private float pMoveSpeed = 0.5f;
     private bool WeaponActivated = true;
     private static BulletLoad bulletload;
     public GameObject PrefabBullet;
@@ -34,7 +34,7 @@ public class PlayerController : MonoBehaviour
     {
         var MoveDirection = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
 
-        transform.Translate(MoveDirection * pRotateSpeed * Time.deltaTime);
+        transform.Translate(MoveDirection * pMoveSpeed * Time.deltaTime);
 
         var targetDir = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
         float angle = 360 - Mathf.Atan2(targetDir.x, targetDir.y) * Mathf.Rad2Deg;
