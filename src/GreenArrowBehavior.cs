@@ -23,7 +23,7 @@ public class GreenArrowBehavior : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         //--------------------------
-        // Step 1. Move your hero
+        // Move your hero
         //--------------------------
         // for vertical and horizontal displacements and move it
         // locoalPosition is relative to its parent
@@ -59,7 +59,7 @@ public class GreenArrowBehavior : MonoBehaviour {
         }
 
         //------------------------------------------------
-        // Step 2. if in contact with the boundaries calculate respawn position
+        // if in contact with the boundaries calculate respawn position
         //------------------------------------------------ 
 
 
